@@ -1,0 +1,93 @@
+using UnityEngine;
+using Xunit;
+
+public class LevelTests
+{
+	Level level = new ();
+
+	public LevelTests ()
+	{
+		Application.loadedLevelName = null;
+		Application.quitAsked = false;
+	}
+
+	[Fact]
+	public void CameraFollowsPlayerWithinBounds ()
+	{
+		level.Frame ("right");
+		Assert.Equal (level.player.transform.position, level.camera.transform.position);
+		level.player.transform.position = new Vector3 (100, 20, 0);
+		level.camera.SendMessage ("Update");
+		Assert.Equal (new Vector3 (56.3f, 10.1f, 0), level.camera.transform.position);
+		level.player.transform.position = new Vector3 (-100, -20, 0);
+		level.camera.SendMessage ("Update");
+		Assert.Equal (new Vector3 (-6.3f, -0.7f, 0), level.camera.transform.position);
+	}
+
+	[Fact]
+	public void AxisSetsHorizontalVelocityAndKeepsVertical ()
+	{
+		var body = level.player.GetComponent<Rigidbody2D> ();
+		body.velocity = new Vector2 (0, 3);
+		Input.horizontal = -1;
+		level.player.SendMessage ("FixedUpdate");
+		Assert.Equal (new Vector2 (-Player.vel, 3), body.velocity);
+	}
+
+	[Fact]
+	public void SpaceJumpsOnlyWhenNotJumpingAndAgainAfterJumpTime ()
+	{
+		level.Frame ("space");
+		Assert.True (level.script.isJumping);
+		Assert.True (level.player.transform.position.y > 0);
+		level.Frame ("space");
+		Assert.True (level.script.jumpTimeCounter < level.script.jumpTime);
+		for (int i = 0; i < 5; i++)
+			level.Frame ("");
+		Assert.False (level.script.isJumping);
+		level.Frame ("space");
+		Assert.Equal (level.script.jumpTime, level.script.jumpTimeCounter);
+	}
+
+	[Fact]
+	public void WoodBuildsOneBridgeEach ()
+	{
+		var player = level.script;
+		Assert.False (player.Ponte.activeSelf || player.Ponte2.activeSelf);
+		level.Frame ("Ponte e");
+		Assert.False (player.Ponte.activeSelf);
+		level.Frame ("Madeira e");
+		Assert.True (player.EstaMadeira && player.Madeira.activeSelf && level.triggers[0].destroyed);
+		level.Frame ("Ponte e");
+		Assert.True (player.Ponte.activeSelf);
+		Assert.False (player.EstaMadeira || player.Madeira.activeSelf);
+		level.Frame ("Ponte2 e");
+		Assert.False (player.Ponte2.activeSelf);
+		level.Frame ("Madeira e");
+		level.Frame ("Ponte2 e");
+		Assert.True (player.Ponte2.activeSelf);
+	}
+
+	[Theory]
+	[InlineData ("Morte", "GameOver")]
+	[InlineData ("Vitoria", "Victory")]
+	public void PlayerTouchingZoneLoadsItsScene (string tag, string scene)
+	{
+		level.Frame (tag);
+		Assert.Equal (scene, Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void ButtonsLoadTheirScenesAndQuit ()
+	{
+		foreach (var button in "Controler.Menu Controler.GameOver Controler.Victory Controler.Game Menuu.Menu Menuu.GameOver Menuu.Cut Menuu.Victory Menuu.Game".Split ()) {
+			level.Frame (button);
+			Assert.Equal (button.Split ('.')[1], Application.loadedLevelName);
+		}
+		foreach (var button in new[] { "Controler.Quit", "Menuu.Quit" }) {
+			Application.quitAsked = false;
+			level.Frame (button);
+			Assert.True (Application.quitAsked);
+		}
+	}
+}
