@@ -10,12 +10,8 @@ public class Morte : MonoBehaviour {
 	}
 
 
-	/// <summary>
-	/// Checks this object's own tag, not the other collider's, so it acts only when attached to the
-	/// player.
-	/// </summary>
 	void OnTriggerEnter2D(Collider2D other){
-				if (this.gameObject.tag == "Player") {
+				if (other.gameObject.tag == "Player") {
 						Application.LoadLevel ("GameOver");
 				}
 		}

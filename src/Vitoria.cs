@@ -13,11 +13,8 @@ public class Vitoria : MonoBehaviour
 	{
 	}
 	
-	/// <summary>
-	/// Tests this object's tag, so it only fires when the script sits on the player.
-	/// </summary>
 	public void OnTriggerEnter2D(Collider2D collision){
-		if (this.gameObject.tag == "Player"){
+		if (collision.gameObject.tag == "Player"){
 			Application.LoadLevel("Victory");
 		}
 	}

@@ -78,6 +78,19 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void ZonesLoadTheirSceneOnlyForThePlayer ()
+	{
+		var other = new GameObject ().AddComponent<Collider2D> ();
+		foreach (var (zone, scene) in new[] { (level.triggers[4], "GameOver"), (level.triggers[5], "Victory") }) {
+			Application.loadedLevelName = null;
+			zone.SendMessage ("OnTriggerEnter2D", other);
+			Assert.Null (Application.loadedLevelName);
+			zone.SendMessage ("OnTriggerEnter2D", level.player.GetComponent<Collider2D> ());
+			Assert.Equal (scene, Application.loadedLevelName);
+		}
+	}
+
+	[Fact]
 	public void ButtonsLoadTheirScenesAndQuit ()
 	{
 		foreach (var button in "Controler.Menu Controler.GameOver Controler.Victory Controler.Game Menuu.Menu Menuu.GameOver Menuu.Cut Menuu.Victory Menuu.Game".Split ()) {
