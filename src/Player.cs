@@ -30,6 +30,15 @@ public class Player : MonoBehaviour
             jumpTimeCounter -= Time.deltaTime;
         if (jumpTimeCounter <= 0)
             isJumping = false;
+        if (Input.GetKeyDown(KeyCode.Space))
+        {
+            if (!isJumping)
+            {
+                Corpo.velocity = Vector2.up * jumpForce;
+                isJumping = true;
+                jumpTimeCounter = jumpTime;
+            }
+        }
     }
 
     public void OnTriggerEnter2D(Collider2D collision)
@@ -96,17 +105,6 @@ public class Player : MonoBehaviour
     void FixedUpdate()
     {
         move = Input.GetAxis("Horizontal");
-
-        // GetKeyDown in FixedUpdate can miss presses that fall between physics steps.
-        if (Input.GetKeyDown(KeyCode.Space))
-        {
-            if (!isJumping)
-            {
-                Corpo.velocity = Vector2.up * jumpForce;
-                isJumping = true;
-                jumpTimeCounter = jumpTime;
-            }
-        }
 
         // Horizontal speed comes from the static vel, not speed; y is kept so jumps and gravity
         // carry on.

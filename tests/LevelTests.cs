@@ -37,9 +37,10 @@ public class LevelTests
 	[Fact]
 	public void SpaceJumpsOnlyWhenNotJumpingAndAgainAfterJumpTime ()
 	{
-		level.Frame ("space");
+		Input.keysDown.Add (KeyCode.Space);
+		level.player.SendMessage ("Update");
 		Assert.True (level.script.isJumping);
-		Assert.True (level.player.transform.position.y > 0);
+		Assert.Equal (level.script.jumpForce, level.player.GetComponent<Rigidbody2D> ().velocity.y);
 		level.Frame ("space");
 		Assert.True (level.script.jumpTimeCounter < level.script.jumpTime);
 		for (int i = 0; i < 5; i++)
