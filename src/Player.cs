@@ -16,6 +16,7 @@ public class Player : MonoBehaviour
     public float jumpTime;
     public bool isJumping;
     public bool EstaMadeira = false;
+    private bool apertouE, usarE;
 
     void Start()
     {
@@ -39,6 +40,8 @@ public class Player : MonoBehaviour
                 jumpTimeCounter = jumpTime;
             }
         }
+        if (Input.GetKeyDown(KeyCode.E))
+            apertouE = true;
     }
 
     public void OnTriggerEnter2D(Collider2D collision)
@@ -50,14 +53,14 @@ public class Player : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs every frame of contact, so E works whenever pressed while overlapping, not only on
-    /// entry.
+    /// Runs every physics step of contact; an E pressed in Update is kept for the next step, so E
+    /// works whenever pressed while overlapping, not only on entry.
     /// </summary>
     public void OnTriggerStay2D(Collider2D collision)
     {
         if (collision.gameObject.CompareTag("Madeira"))
         {
-            if (Input.GetKeyDown(KeyCode.E))
+            if (usarE)
             {
                 EstaMadeira = true;
                 Madeira.SetActive(true);
@@ -73,7 +76,7 @@ public class Player : MonoBehaviour
 
         if (collision.gameObject.CompareTag("Ponte"))
         {
-            if (Input.GetKeyDown(KeyCode.E))
+            if (usarE)
             {
                 // Building uses up the single carried wood, so each bridge needs its own pickup.
                 if (EstaMadeira == true)
@@ -88,7 +91,7 @@ public class Player : MonoBehaviour
 
         if (collision.gameObject.CompareTag("Ponte2"))
         {
-            if (Input.GetKeyDown(KeyCode.E))
+            if (usarE)
             {
                 if (EstaMadeira == true)
                 {
@@ -105,6 +108,8 @@ public class Player : MonoBehaviour
     void FixedUpdate()
     {
         move = Input.GetAxis("Horizontal");
+        usarE = apertouE;
+        apertouE = false;
 
         // Horizontal speed comes from the static vel, not speed; y is kept so jumps and gravity
         // carry on.

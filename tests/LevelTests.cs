@@ -64,7 +64,10 @@ public class LevelTests
 		Assert.False (player.EstaMadeira || player.Madeira.activeSelf);
 		level.Frame ("Ponte2 e");
 		Assert.False (player.Ponte2.activeSelf);
-		level.Frame ("Madeira e");
+		Input.keysDown.Add (KeyCode.E);
+		level.player.SendMessage ("Update");
+		level.Frame ("Madeira");
+		Assert.True (player.EstaMadeira);
 		level.Frame ("Ponte2 e");
 		Assert.True (player.Ponte2.activeSelf);
 	}
